@@ -1,9 +1,5 @@
 using RoR2;
-using RoR2.Networking;
 using UnityEngine;
-using R2API.Networking.Interfaces;
-using R2API.Networking;
-using R2API.Utils;
 
 namespace Samus {
 	public class MenuSound : MonoBehaviour {

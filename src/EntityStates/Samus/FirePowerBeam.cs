@@ -96,9 +96,9 @@ namespace EntityStates.Samus {
 
 				// Scale the size up and set the damage type if full charged
 				float newSize = Mathf.Lerp(minSize, maxSize, chargePercent);
-				// The scale is multiplied onto the prefab's current scale, so each shot's size
-				// builds on the one fired before it.
-				projectilePrefab.transform.localScale = projectilePrefab.transform.localScale * newSize;
+				// The scale is set absolutely, so a shot's size does not build on the one fired
+				// before it.
+				projectilePrefab.transform.localScale = new Vector3(newSize, newSize, newSize);
 				// Only a charge above 95% stuns. Otherwise the type is reset to Generic, because
 				// the prefab keeps whatever the last shot set.
 				if (chargePercent > 0.95f) projectilePrefab.GetComponent<ProjectileDamage>().damageType = DamageType.Stun1s;
