@@ -74,17 +74,13 @@ namespace EntityStates {
 	/// Reads the body's stats on enter.
 	/// </summary>
 	public class BaseState : EntityState {
-		protected float damageStat;
 		protected float attackSpeedStat;
 		protected float critStat;
-		protected float moveSpeedStat;
 
 		public override void OnEnter() {
 			base.OnEnter();
-			this.damageStat = this.characterBody.damage;
 			this.attackSpeedStat = this.characterBody.attackSpeed;
 			this.critStat = this.characterBody.crit;
-			this.moveSpeedStat = this.characterBody.moveSpeed;
 		}
 
 		protected Ray GetAimRay() {

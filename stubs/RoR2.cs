@@ -76,9 +76,6 @@ namespace RoR2 {
 
 	public class InputBankTest : MonoBehaviour {
 		public ButtonState skill1;
-		public ButtonState skill2;
-		public ButtonState skill3;
-		public ButtonState skill4;
 		public Vector3 moveVector;
 		public Vector3 aimOrigin;
 		public Vector3 aimDirection = Vector3.forward;

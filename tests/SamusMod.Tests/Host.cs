@@ -1,6 +1,5 @@
 using RoR2;
 using RoR2.Projectile;
-using Samus;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
