@@ -43,7 +43,7 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// Clones a whole hierarchy. Arrays and lists are copied, references to objects inside the
+		/// Clones a whole hierarchy. Arrays are copied, references to objects inside the
 		/// original point at their clones, and behaviours that end up active get Awake and OnEnable.
 		/// </summary>
 		public static T Instantiate<T>(T original, Transform parent) where T : Object {
@@ -95,11 +95,6 @@ namespace UnityEngine {
 				for (int i = 0; i < copy.Length; i++) copy.SetValue(Copy(copy.GetValue(i), map), i);
 				return copy;
 			}
-			if (value is IList list) {
-				var copy = (IList)Activator.CreateInstance(list.GetType());
-				foreach (object item in list) copy.Add(Copy(item, map));
-				return copy;
-			}
 			if (value != null && value.GetType().IsValueType && !value.GetType().IsPrimitive && !value.GetType().IsEnum) {
 				Remap(value, value.GetType(), map);
 			}
@@ -111,15 +106,9 @@ namespace UnityEngine {
 		/// </summary>
 		public static void Destroy(Object obj) {
 			if (!obj) return;
-			if (obj is GameObject gameObject) {
-				gameObject.transform.SetParent(null);
-				gameObject.Demolish();
-			} else if (obj is Component component) {
-				component.gameObject.components.Remove(component);
-				component.Demolish();
-			} else {
-				obj.destroyed = true;
-			}
+			if (obj is GameObject gameObject) gameObject.transform.SetParent(null);
+			if (obj is Component component) component.gameObject.components.Remove(component);
+			obj.Demolish();
 		}
 
 		internal virtual void Demolish() {
