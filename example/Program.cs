@@ -19,7 +19,8 @@ namespace Example {
 			Console.WriteLine($"Survivor: {Language.GetString(prefabBody.baseNameToken)}, body {survivor.bodyPrefab.name}, display {survivor.displayPrefab.name}");
 
 			GameObject display = UnityEngine.Object.Instantiate(survivor.displayPrefab);
-			Console.WriteLine($"Menu shows the display: playing {string.Join(", ", AkSoundEngine.playing.Values)}");
+			display.GetComponent<ModelSkinController>().ApplySkin(1);
+			Console.WriteLine($"Menu shows the display in the Gravity Suit (arms {display.transform.Find("Mesh/Arms").GetComponent<Renderer>().material.name}): playing {string.Join(", ", AkSoundEngine.playing.Values)}");
 			UnityEngine.Object.Destroy(display);
 			Console.WriteLine($"Menu removes the display: stopped {string.Join(", ", AkSoundEngine.stopped)}");
 

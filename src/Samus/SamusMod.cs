@@ -71,9 +71,6 @@ namespace Samus {
 
 			Modules.ItemDisplays.RegisterDisplays(bodyPrefab);
 
-			displayPrefab = PrefabAPI.InstantiateClone(model, "SamusDisplay", true);
-			displayPrefab.AddComponent<MenuSound>();
-
 			SkillDef chargeBeam = Skill("SAMUS_PRIMARY_CHARGE_NAME", "Charge Beam", typeof(FirePowerBeam), "Weapon", InterruptPriority.Any, Assets.chargeBeamIcon);
 			SkillDef iceBeam = Skill("SAMUS_PRIMARY_ICE_NAME", "Ice Beam", typeof(FireIceBeam), "Weapon", InterruptPriority.Any, Assets.chargeBeamIcon);
 			SetSkillFamily(skillLocator.primary, chargeBeam, iceBeam);
@@ -86,6 +83,9 @@ namespace Samus {
 				Skin("SAMUS_GRAVITY_SKIN_NAME", "Gravity Suit", model, characterModel.baseRendererInfos, Assets.gravityArms, Assets.gravityLegs, Assets.gravityTorso, Assets.gravityNeon, Assets.gravityGun, Assets.gravityBall),
 				Skin("SAMUS_FUSION_SKIN_NAME", "Fusion Suit", model, characterModel.baseRendererInfos, Assets.fusionArms, Assets.fusionLegs, Assets.fusionTorso, Assets.fusionNeon, Assets.fusionGun, Assets.fusionBall)
 			};
+
+			displayPrefab = PrefabAPI.InstantiateClone(model, "SamusDisplay", true);
+			displayPrefab.AddComponent<MenuSound>();
 
 			SurvivorAPI.AddSurvivor(new SurvivorDef {
 				bodyPrefab = bodyPrefab,

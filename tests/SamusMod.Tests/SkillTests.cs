@@ -2,6 +2,7 @@ using EntityStates;
 using EntityStates.Samus;
 using RoR2;
 using RoR2.Projectile;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -28,6 +29,22 @@ namespace SamusMod.Tests {
 			Assert.Equal(1f, Host.Projectiles[1].transform.localScale.x, 3);
 			Assert.Equal(DamageType.Stun1s, Damage(1).damageType);
 			Assert.Equal(1f, Host.Projectiles[1].GetComponent<ProjectileController>().procCoefficient);
+		}
+
+		[Fact]
+		public void AFullChargeSwapsInTheHoldEffectOnceAndTheReleaseRemovesIt() {
+			Transform muzzle = Host.Model(this.body).GetComponent<ChildLocator>().FindChild("Muzzle");
+			this.body.GetComponent<InputBankTest>().skill1.down = true;
+			Assert.True(this.skills.primary.ExecuteIfReady());
+			Host.Tick(this.body, 2.1f);
+			Transform hold = Assert.Single(muzzle.Cast<Transform>());
+			Assert.Equal("HoldVFX(Clone)", hold.name);
+
+			Host.Tick(this.body, 0.5f);
+			Assert.Same(hold, Assert.Single(muzzle.Cast<Transform>()));
+			this.body.GetComponent<InputBankTest>().skill1.down = false;
+			Host.Tick(this.body, 0.1f);
+			Assert.Empty(muzzle.Cast<Transform>());
 		}
 
 		[Fact]

@@ -19,6 +19,12 @@ namespace SamusMod.Tests {
 			skins.ApplySkin(0);
 			Assert.Equal(own, Materials(model, paths));
 			Assert.DoesNotContain(null, own);
+
+			// The menu puts the picked suit on the display through the display's own skin controller.
+			GameObject display = Object.Instantiate(Samus.SamusMod.displayPrefab);
+			display.GetComponent<ModelSkinController>().ApplySkin(1);
+			Assert.Same(Assets.gravityArms, display.transform.Find("Mesh/Arms").GetComponent<Renderer>().material);
+			Object.Destroy(display);
 		}
 
 		private static Material[] Materials(Transform model, string[] paths) {

@@ -33,6 +33,7 @@ namespace EntityStates.Samus {
 		private float chargeDuration;
 		private float cooldownDuration;
 		private bool released;
+		private bool holding;
 
 
 		// The Audio ID of the Charging sound effect
@@ -142,11 +143,12 @@ namespace EntityStates.Samus {
 			this.chargePercent = Mathf.Clamp01(this.chargeTime / this.chargeDuration);
 
 			// Swapping Charging VFXs after hold complete
-			if (base.fixedAge >= this.chargeDuration) {
+			if (!this.holding && base.fixedAge >= this.chargeDuration) {
+				this.holding = true;
 				// Destroy the charging vfx
 				if (this.muzzleVfxGameObject) {
 					// After the full charge time the charge effect is replaced by the hold effect.
-					// The null check makes this swap happen only once.
+					// The holding flag makes this swap happen only once.
 					EntityState.Destroy(this.muzzleVfxGameObject);
 					this.muzzleVfxGameObject = null;
 				}
