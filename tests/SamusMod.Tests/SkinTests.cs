@@ -12,8 +12,9 @@ namespace SamusMod.Tests {
 			Material[] own = Materials(model, paths);
 			ModelSkinController skins = model.GetComponent<ModelSkinController>();
 
+			Material[] gravity = { Assets.gravityArms, Assets.gravityLegs, Assets.gravityTorso, Assets.gravityNeon, Assets.gravityGun, Assets.gravityBall };
 			skins.ApplySkin(1);
-			Assert.Equal(new[] { Assets.gravityArms, Assets.gravityLegs, Assets.gravityTorso, Assets.gravityNeon, Assets.gravityGun, Assets.gravityBall }, Materials(model, paths));
+			Assert.Equal(gravity, Materials(model, paths));
 			skins.ApplySkin(2);
 			Assert.Equal(new[] { Assets.fusionArms, Assets.fusionLegs, Assets.fusionTorso, Assets.fusionNeon, Assets.fusionGun, Assets.fusionBall }, Materials(model, paths));
 			skins.ApplySkin(0);
@@ -23,7 +24,7 @@ namespace SamusMod.Tests {
 			// The menu puts the picked suit on the display through the display's own skin controller.
 			GameObject display = Object.Instantiate(Samus.SamusMod.displayPrefab);
 			display.GetComponent<ModelSkinController>().ApplySkin(1);
-			Assert.Same(Assets.gravityArms, display.transform.Find("Mesh/Arms").GetComponent<Renderer>().material);
+			Assert.Equal(gravity, Materials(display.transform, paths));
 			Object.Destroy(display);
 		}
 
