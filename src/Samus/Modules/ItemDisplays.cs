@@ -1,6 +1,5 @@
 using R2API;
 using RoR2;
-using System;
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
@@ -11,17 +10,17 @@ namespace Samus.Modules
     public static class ItemDisplays
     {
         private static Dictionary<string, GameObject> itemDisplayPrefabs = new Dictionary<string, GameObject>();
-        public static List<ItemDisplayRuleSet.NamedRuleGroup> list;
-        public static List<ItemDisplayRuleSet.NamedRuleGroup> list2;
+        public static List<ItemDisplayRuleSet.NamedRuleGroup> itemRuleGroups;
+        public static List<ItemDisplayRuleSet.NamedRuleGroup> equipmentRuleGroups;
         public static GameObject capacitorPrefab;
         public static void RegisterDisplays(GameObject characterPrefab)
         {
             // The model is reached through the ModelLocator's modelTransform, so the prefab must
             // already have a ModelLocator child with its model assigned, or this line throws.
-            GameObject gameObject = ((Component)characterPrefab.GetComponentInChildren<ModelLocator>().modelTransform).gameObject;
+            GameObject model = characterPrefab.GetComponentInChildren<ModelLocator>().modelTransform.gameObject;
             // The new rule set is attached to this CharacterModel at the end, so the body's
             // CharacterModel must sit on the model object itself.
-            CharacterModel component1 = gameObject.GetComponent<CharacterModel>();
+            CharacterModel characterModel = model.GetComponent<CharacterModel>();
             // The prefab lookup must be filled before any LoadDisplay call below. Every rule's
             // followerPrefab comes from it, and an empty lookup would give null for every display.
             ItemDisplays.PopulateDisplays();
@@ -30,23 +29,23 @@ namespace Samus.Modules
             ItemDisplayRuleSet displayRuleSet = ScriptableObject.CreateInstance<ItemDisplayRuleSet>();
             // Item rule groups collect here. Each group name must match an item name for the game
             // to find it, so a misspelt name only leaves that item without a display.
-            ItemDisplays.list = new List<ItemDisplayRuleSet.NamedRuleGroup>();
+            ItemDisplays.itemRuleGroups = new List<ItemDisplayRuleSet.NamedRuleGroup>();
             // Equipment rule groups collect here, including elite affixes, which the game looks up
             // as equipment rather than items.
-            ItemDisplays.list2 = new List<ItemDisplayRuleSet.NamedRuleGroup>();
+            ItemDisplays.equipmentRuleGroups = new List<ItemDisplayRuleSet.NamedRuleGroup>();
             // The rule arrays are reached by reflection because they are not publicly settable.
             // The flags cover static, instance, public and non-public, so the lookup succeeds
             // whatever the field's access. It returns null if the field is renamed, and the
             // SetValue at the end would then throw.
-            FieldInfo field1 = typeof(ItemDisplayRuleSet).GetField("namedItemRuleGroups", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo itemRuleGroupsField = typeof(ItemDisplayRuleSet).GetField("namedItemRuleGroups", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
             // Same reflected lookup for the equipment array. It has the same null-on-rename
             // behaviour.
-            FieldInfo field2 = typeof(ItemDisplayRuleSet).GetField("namedEquipmentRuleGroups", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo equipmentRuleGroupsField = typeof(ItemDisplayRuleSet).GetField("namedEquipmentRuleGroups", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
             #region static nonsense bc r2api
             // All groups share a pattern. Each is ParentedPrefab, attached to a named child
             // transform of the model, with position, angles and scale given in that child's local
             // space. If childName is not found on the model, that display does not appear.
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Jetpack",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -68,7 +67,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "GoldGat",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -88,7 +87,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "BFG",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -110,7 +109,7 @@ namespace Samus.Modules
             });
             // First entry of the item list. Order inside the list does not matter to lookups,
             // which go by name.
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "CritGlasses",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -133,7 +132,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Syringe",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -153,7 +152,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Behemoth",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -173,7 +172,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Missile",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -193,7 +192,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Dagger",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -213,7 +212,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Hoof",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -233,7 +232,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "GhostOnKill",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -253,7 +252,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Mushroom",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -273,7 +272,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "AttackSpeedOnCrit",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -293,7 +292,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "BleedOnHit",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -313,7 +312,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "WardOnLevel",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -333,7 +332,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "HealOnCrit",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -353,7 +352,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "HealWhileSafe",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -373,7 +372,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Clover",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -393,7 +392,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "BarrierOnOverHeal",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -415,7 +414,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "GoldOnHit",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -435,7 +434,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "WarCryOnMultiKill",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -455,7 +454,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "SprintArmor",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -475,7 +474,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "IceRing",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -495,7 +494,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "FireRing",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -515,7 +514,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "UtilitySkillMagazine",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -549,7 +548,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "JumpBoost",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -569,7 +568,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "ArmorReductionOnHit",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -589,7 +588,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "NearbyDamageBonus",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -609,7 +608,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "ArmorPlate",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -629,7 +628,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "CommandMissile",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -649,7 +648,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Feather",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -669,7 +668,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "ChainLightning",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -689,7 +688,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Crowbar",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -709,7 +708,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "FallBoots",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -741,7 +740,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "ExecuteLowHealthElite",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -761,7 +760,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "EquipmentMagazine",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -781,7 +780,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "NovaOnHeal",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -814,7 +813,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Infusion",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -834,7 +833,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Medkit",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -854,7 +853,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Bandolier",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -874,7 +873,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "BounceNearby",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -894,7 +893,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "IgniteOnKill",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -914,7 +913,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "StunChanceOnHit",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -934,7 +933,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Firework",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -954,7 +953,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "LunarDagger",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -974,7 +973,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Knurl",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -994,7 +993,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "BeetleGland",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1014,7 +1013,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "SprintBonus",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1034,7 +1033,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "SecondarySkillMagazine",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1066,7 +1065,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "StickyBomb",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1086,7 +1085,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "TreasureCache",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1106,7 +1105,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "BossDamageBonus",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1126,7 +1125,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "SlowOnHit",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1146,7 +1145,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "ExtraLife",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1166,7 +1165,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "KillEliteFrenzy",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1186,7 +1185,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "RepeatHeal",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1206,7 +1205,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "AutoCastEquipment",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1226,7 +1225,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "IncreaseHealing",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1258,7 +1257,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "TitanGoldDuringTP",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1278,7 +1277,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "SprintWisp",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1298,7 +1297,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "BarrierOnKill",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1318,7 +1317,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "TPHealingNova",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1338,7 +1337,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "LunarUtilityReplacement",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1358,7 +1357,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Thorns",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1378,7 +1377,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "LunarPrimaryReplacement",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1398,7 +1397,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "NovaOnLowHealth",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1418,7 +1417,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "LunarTrinket",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1438,7 +1437,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Plant",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1458,7 +1457,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Bear",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1478,7 +1477,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "DeathMark",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1498,7 +1497,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "ExplodeOnDeath",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1518,7 +1517,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Seed",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1538,7 +1537,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "SprintOutOfCombat",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1558,7 +1557,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "CooldownOnCrit",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1578,7 +1577,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Phasing",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1598,7 +1597,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "PersonalShield",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1618,7 +1617,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "ShockNearby",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1638,7 +1637,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "ShieldOnly",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1671,7 +1670,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "AlienHead",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1691,7 +1690,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "HeadHunter",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1711,7 +1710,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "EnergizedOnEquipmentUse",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1731,7 +1730,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "RegenOnKill",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1751,7 +1750,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Tooth",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1783,7 +1782,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Pearl",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1803,7 +1802,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "ShinyPearl",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1823,7 +1822,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "BonusGoldPackOnKill",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1843,7 +1842,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Squid",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1863,7 +1862,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Icicle",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1887,7 +1886,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Talisman",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1907,7 +1906,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "LaserTurbine",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1927,7 +1926,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "FocusConvergence",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1947,7 +1946,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Incubator",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1967,7 +1966,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "FireballsOnHit",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -1987,7 +1986,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "SiphonOnLowHealth",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2007,7 +2006,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "BleedOnHitAndExplode",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2027,7 +2026,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "MonstersOnShrineUse",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2047,7 +2046,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            itemRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "RandomDamageZone",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2067,7 +2066,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Fruit",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2088,7 +2087,7 @@ namespace Samus.Modules
                 }
             });
             // Elite affixes go in the equipment list, since that is where they are looked up.
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "AffixRed",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2121,7 +2120,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "AffixBlue",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2153,7 +2152,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "AffixWhite",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2173,7 +2172,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "AffixPoison",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2193,7 +2192,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "AffixHaunted",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2213,7 +2212,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "CritOnUse",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2233,7 +2232,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "DroneBackup",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2253,7 +2252,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Lightning",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2273,7 +2272,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "BurnNearby",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2293,7 +2292,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "CrippleWard",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2313,7 +2312,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "QuestVolatileBattery",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2333,7 +2332,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "GainArmor",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2353,7 +2352,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Recycle",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2373,7 +2372,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "FireBallDash",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2393,7 +2392,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Cleanse",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2413,7 +2412,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Tonic",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2433,7 +2432,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Gateway",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2453,7 +2452,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Meteor",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2473,7 +2472,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Saw",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2493,7 +2492,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Blackhole",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2513,7 +2512,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "Scanner",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2533,7 +2532,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "DeathProjectile",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2553,7 +2552,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "LifestealOnHit",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2573,7 +2572,7 @@ namespace Samus.Modules
                     }
                 }
             });
-            list2.Add(new ItemDisplayRuleSet.NamedRuleGroup()
+            equipmentRuleGroups.Add(new ItemDisplayRuleSet.NamedRuleGroup()
             {
                 name = "TeamWarCry",
                 displayRuleGroup = new DisplayRuleGroup()
@@ -2596,15 +2595,13 @@ namespace Samus.Modules
             #endregion
             // The lists are turned into arrays because the reflected fields hold arrays. Adding to
             // a list after this point would not reach the rule set.
-            ItemDisplayRuleSet.NamedRuleGroup[] namedRuleGroupArray3 = list.ToArray();
-            ItemDisplayRuleSet.NamedRuleGroup[] namedRuleGroupArray4 = list2.ToArray();
             // These writes go through reflection. They throw if the lookups above returned null
             // because a field was renamed.
-            field1.SetValue((object)displayRuleSet, (object)namedRuleGroupArray3);
-            field2.SetValue((object)displayRuleSet, (object)namedRuleGroupArray4);
+            itemRuleGroupsField.SetValue(displayRuleSet, itemRuleGroups.ToArray());
+            equipmentRuleGroupsField.SetValue(displayRuleSet, equipmentRuleGroups.ToArray());
             // The rule set is attached last, after both arrays are filled, so the model never
             // holds a half-built set.
-            component1.itemDisplayRuleSet = displayRuleSet;
+            characterModel.itemDisplayRuleSet = displayRuleSet;
         }
 
         /// <summary>
@@ -2618,7 +2615,7 @@ namespace Samus.Modules
             // "DisplayBugWings" matches the key "displaybugwings".
             if (itemDisplayPrefabs.ContainsKey(name.ToLower()))
             {
-                if ((bool)itemDisplayPrefabs[name.ToLower()]) return itemDisplayPrefabs[name.ToLower()];
+                if (itemDisplayPrefabs[name.ToLower()]) return itemDisplayPrefabs[name.ToLower()];
             }
             return null;
         }
@@ -2651,13 +2648,11 @@ namespace Samus.Modules
             limbMatcher.limbPairs[1].targetChildLimb = "ElbowL";
             limbMatcher.limbPairs[2].targetChildLimb = "HandL";
 
-            BindingFlags bindingflags = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-            String namedItemName = "namedItemRuleGroups";
-            String namedEquipmentName = "namedEquipmentRuleGroups";
+            BindingFlags bindingFlags = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
             // Reads the stock item array by the same reflected field name used for writing. An
             // 'as' cast gives null on a type change, and the foreach would then throw.
-            ItemDisplayRuleSet.NamedRuleGroup[] namedItemRuleGroups = typeof(ItemDisplayRuleSet).GetField(namedItemName, bindingflags).GetValue(source) as ItemDisplayRuleSet.NamedRuleGroup[];
-            ItemDisplayRuleSet.NamedRuleGroup[] namedEquipmentRuleGroups = typeof(ItemDisplayRuleSet).GetField(namedEquipmentName, bindingflags).GetValue(source) as ItemDisplayRuleSet.NamedRuleGroup[];
+            ItemDisplayRuleSet.NamedRuleGroup[] namedItemRuleGroups = typeof(ItemDisplayRuleSet).GetField("namedItemRuleGroups", bindingFlags).GetValue(source) as ItemDisplayRuleSet.NamedRuleGroup[];
+            ItemDisplayRuleSet.NamedRuleGroup[] namedEquipmentRuleGroups = typeof(ItemDisplayRuleSet).GetField("namedEquipmentRuleGroups", bindingFlags).GetValue(source) as ItemDisplayRuleSet.NamedRuleGroup[];
             foreach (ItemDisplayRuleSet.NamedRuleGroup namedRuleGroup in namedItemRuleGroups)
             {
                 // A group may hold several rules, such as the two feet of one item, so every rule
@@ -2668,12 +2663,11 @@ namespace Samus.Modules
                     GameObject followerPrefab = rules[j].followerPrefab;
                     // Unity's == null also catches destroyed objects, so destroyed prefabs are
                     // skipped and not stored.
-                    if (!(followerPrefab == null))
+                    if (followerPrefab != null)
                     {
-                        string text = followerPrefab.name;
                         // A null name would give a null key, and ContainsKey throws on a null key.
                         // In practice a live Unity object's name is not null.
-                        string key = text != null ? text.ToLower() : null;
+                        string key = followerPrefab.name?.ToLower();
                         // The first prefab for a name is kept. A later rule that reuses the same
                         // prefab, or a same-named one, does not overwrite it.
                         if (!itemDisplayPrefabs.ContainsKey(key))
@@ -2691,10 +2685,9 @@ namespace Samus.Modules
                 for (int j = 0; j < rules.Length; j++)
                 {
                     GameObject followerPrefab = rules[j].followerPrefab;
-                    if (!(followerPrefab == null))
+                    if (followerPrefab != null)
                     {
-                        string text = followerPrefab.name;
-                        string key = text != null ? text.ToLower() : null;
+                        string key = followerPrefab.name?.ToLower();
                         if (!itemDisplayPrefabs.ContainsKey(key))
                         {
                             itemDisplayPrefabs[key] = followerPrefab;
