@@ -46,14 +46,14 @@ namespace EntityStates.Samus {
 			base.PlayCrossfade("Fire, Override", "FireArm", 0.1f);
 
 			// only the authority can fire the bullet attack
-			Ray aimRay2 = base.GetAimRay();
+			Ray aimRay = base.GetAimRay();
 			if (base.isAuthority) {
-				BulletAttack obj = new BulletAttack
+				BulletAttack bulletAttack = new BulletAttack
 				{
 					owner = base.gameObject,
 					weapon = base.gameObject,
-					origin = aimRay2.origin,
-					aimVector = aimRay2.direction,
+					origin = aimRay.origin,
+					aimVector = aimRay.direction,
 					minSpread = 0f,
 					damage = base.characterBody.damage * damageMultiplier,
 					force = 0f,
@@ -63,14 +63,13 @@ namespace EntityStates.Samus {
 					radius = this.radius,
 					falloffModel = BulletAttack.FalloffModel.None
 				};
-				LayerIndex world = LayerIndex.world;
 				// The world layer stops the shots, so beams don't pass through terrain.
-				obj.stopperMask = world.mask;
-				obj.procCoefficient = 1f;
-				obj.maxDistance = maxDistance;
-				obj.smartCollision = true;
-				obj.damageType = DamageType.IgniteOnHit;
-				obj.Fire();
+				bulletAttack.stopperMask = LayerIndex.world.mask;
+				bulletAttack.procCoefficient = 1f;
+				bulletAttack.maxDistance = maxDistance;
+				bulletAttack.smartCollision = true;
+				bulletAttack.damageType = DamageType.IgniteOnHit;
+				bulletAttack.Fire();
 				
 				}
 		}

@@ -22,7 +22,7 @@ namespace EntityStates.Samus {
 			base.OnEnter();
 			numberOfMinesDropped = 0;
 			currentDuration = 0;
-			if ((bool)base.inputBank && (bool)base.characterDirection) {
+			if (base.inputBank && base.characterDirection) {
 				// Faces the move input if there is one; otherwise keeps the current facing.
 				base.characterDirection.forward = ((base.inputBank.moveVector == Vector3.zero) ? base.characterDirection.forward : base.inputBank.moveVector).normalized;
 			}
@@ -80,24 +80,24 @@ namespace EntityStates.Samus {
 		public override void FixedUpdate() {
 			base.FixedUpdate();
 			this.currentDuration += Time.fixedDeltaTime;
-			float num = Mathf.Clamp(currentDuration / rollDuration, 0f, 1f);
-			if ((bool)base.inputBank && (bool)base.characterDirection) {
+			float rollProgress = Mathf.Clamp(currentDuration / rollDuration, 0f, 1f);
+			if (base.inputBank && base.characterDirection) {
 				base.characterDirection.moveVector = base.inputBank.moveVector;
 				forwardDirection = base.characterDirection.forward;
 			}
 
-			if ((bool)base.characterMotor) {
+			if (base.characterMotor) {
 				base.characterMotor.rootMotion += GetIdealVelocity() * Time.fixedDeltaTime;
 			}
 
 			// Drop mines
-			if (num >= 0f && numberOfMinesDropped == 0) {
+			if (rollProgress >= 0f && numberOfMinesDropped == 0) {
 				DropMine();
 			}
-			if (num >= 0.5f && numberOfMinesDropped == 1) {
+			if (rollProgress >= 0.5f && numberOfMinesDropped == 1) {
 				DropMine();
 			}
-			if (num >= 0.95f && numberOfMinesDropped == 2) {
+			if (rollProgress >= 0.95f && numberOfMinesDropped == 2) {
 				DropMine();
 			}
 
