@@ -66,11 +66,11 @@ namespace Samus {
 				}
 			}
 			using (Stream manifestResourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("SamusMod.Samus_Soundbank.bnk")) {
-				byte[] array = new byte[manifestResourceStream.Length];
+				byte[] soundBank = new byte[manifestResourceStream.Length];
 				// A single Read call is expected to fill the whole buffer from the embedded
 				// resource.
-				manifestResourceStream.Read(array, 0, array.Length);
-				SoundAPI.SoundBanks.Add(array);
+				manifestResourceStream.Read(soundBank, 0, soundBank.Length);
+				SoundAPI.SoundBanks.Add(soundBank);
 			}
 
 			// Assumes these have already been populated
